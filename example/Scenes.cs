@@ -134,6 +134,7 @@ public static partial class Game {
 		cs.c2 = cam.AddComponent<Camera>();
 		cs.g1 = Obj("ready", 0, 0, 0);
 		TextMesh score = Obj("SCORE", -3, 8, 10).AddComponent<TextMesh>();
+		cs.tScore = score.gameObject;
 		Obj("Score", -6, 8, 10).AddComponent<TextMesh>().text = "Score";
 		GameObject hud = Obj("HUD", 0, 0, 500);
 		Gui("nearmiss", 0.5f, 0.7f, 300, 80, hud);
