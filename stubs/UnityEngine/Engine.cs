@@ -45,7 +45,7 @@ public static class Engine {
 	public static GameObject FindAny(string name) => All(false).FirstOrDefault(g => g.name == name);
 	// Takes an object out of the scene as a prefab: it neither updates nor collides, and Find skips it.
 	public static void Prefab(GameObject go) { roots.Remove(go.transform); }
-	static MonoBehaviour[] Scripts(bool activeOnly) => All(activeOnly).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
+	static MonoBehaviour[] Scripts(IEnumerable<GameObject> objects) => objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
 
 	internal static MethodInfo Method(Type type, string name) {
 		if (!methods.TryGetValue((type, name), out MethodInfo m))
@@ -76,7 +76,7 @@ public static class Engine {
 	internal static GameObject Clone(GameObject original) {
 		GameObject g = Copy(original, null);
 		g.name = original.name + "(Clone)";
-		foreach (MonoBehaviour b in Tree(g.transform, false).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()) Call(b, "Awake");
+		foreach (MonoBehaviour b in Scripts(Tree(g.transform, false))) Call(b, "Awake");
 		return g;
 	}
 	static GameObject Copy(GameObject original, Transform parent) {
@@ -106,9 +106,10 @@ public static class Engine {
 		Time.deltaTime = step * Time.timeScale;
 		clock += Time.deltaTime;
 		Time.time = (float)clock;
-		foreach (MonoBehaviour b in Scripts(true))
+		MonoBehaviour[] scripts = Scripts(All(true));
+		foreach (MonoBehaviour b in scripts)
 			if (!b.started && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
-		MonoBehaviour[] scripts = Scripts(true).Where(b => b.started).ToArray();
+		scripts = scripts.Where(b => b.started).ToArray();
 		if (Time.timeScale > 0) {
 			Each(scripts, "FixedUpdate");
 			Physics();
@@ -144,7 +145,7 @@ public static class Engine {
 		Console.WriteLine("scene: " + name);
 		levels.Find(l => l.name == name).build?.Invoke();
 		// Awake after the whole scene is built, so the inspector's fields are set first.
-		foreach (MonoBehaviour b in Scripts(false)) Call(b, "Awake");
+		foreach (MonoBehaviour b in Scripts(All(false))) Call(b, "Awake");
 	}
 
 	static void Physics() {
@@ -154,10 +155,11 @@ public static class Engine {
 			if (r != null) g.transform.position += r.velocity * Time.deltaTime;
 		}
 		BoxCollider[] boxes = objects.SelectMany(g => g.components.OfType<BoxCollider>()).Where(c => c.enabled).OrderBy(c => c.id).ToArray();
+		Rigidbody[] bodies = boxes.Select(Body).ToArray();
 		HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 		for (int i = 0; i < boxes.Length; i++)
 			for (int j = i + 1; j < boxes.Length; j++)
-				if (Overlap(boxes[i], boxes[j]) && (Body(boxes[i]) == null || Body(boxes[i]) != Body(boxes[j]))) now.Add((boxes[i], boxes[j]));
+				if (Overlap(boxes[i], boxes[j]) && (bodies[i] == null || bodies[i] != bodies[j])) now.Add((boxes[i], boxes[j]));
 		foreach ((Collider a, Collider b) in now)
 			if (!touching.Contains((a, b))) Touch(a, b, "OnTriggerEnter");
 		// A pair that parts because one side was switched off or destroyed sends nothing, as in Unity.
