@@ -70,20 +70,20 @@ public class gameover : MonoBehaviour
 		Application.LoadLevel("LevelComplete");
 	}
 
-    void  OnTriggerEnter ( Collider Van)
+    void  OnTriggerEnter ( Collider other)
     {
-        if (Van.gameObject.tag == "Coin") { audio.clip = coinsound; audio.Play();
+        if (other.gameObject.tag == "Coin") { audio.clip = coinsound; audio.Play();
         // Each coin adds 100 money.
         loadatate.Moneyindex += 100;
         }
-        if (Van.gameObject.tag == "boost") { loadatate.boostindex++ ; }
+        if (other.gameObject.tag == "boost") { loadatate.boostindex++ ; }
 
         // isGameOver makes only the first enemy hit trigger the crash; later hits are ignored.
-        if (!isGameOver && Van.gameObject.tag == "enemy")
+        if (!isGameOver && other.gameObject.tag == "enemy")
         {
             // Stopping object speed first freezes scoring input before the crash sequence runs.
             Floating.mee.Objectspeed = 0;
-			Van.gameObject.rigidbody.AddForce(Vector3.forward * -1000);
+			other.gameObject.rigidbody.AddForce(Vector3.forward * -1000);
             TC.enabled = false;
             SetGameOver();
             isGameOver = true;
