@@ -55,7 +55,7 @@ public class cameraswitch : MonoBehaviour
             speed = (int)Floating.mee.Objectspeed;
             // Distance grows by a fifth of the integer speed each frame, so speed 12 adds 2;
             // speeds below 5 add nothing.
-            distance = distance + (int)((speed * 0.2f));
+            distance = distance + (int)(speed * 0.2f);
             tScore.gameObject.GetComponent<TextMesh>().text = distance.ToString();
         }
     }

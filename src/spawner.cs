@@ -20,7 +20,7 @@ public class spawner : MonoBehaviour {
 	 
 	void _spawnItems () {
 		// Random.Range with int arguments excludes the max, so index1 runs from 0 to Length-1.
-		int index1=(int)UnityEngine.Random.Range(0,spawnPoints.Length); // based on the length its going to give valueie zero one two for spawnpoint index1
+		int index1=UnityEngine.Random.Range(0,spawnPoints.Length); // based on the length its going to give valueie zero one two for spawnpoint index1
 		
 		Instantiate(items[Random.Range(0,items.Length)],spawnPoints[index1].position,spawnPoints[index1].rotation); 
 		

@@ -4,7 +4,6 @@ using UnityEngine;
 /// Handles clicks on scene objects by their name; each name maps to one menu action.
 /// </summary>
 public class touchEvents : MonoBehaviour {
-	private string levelname;
 	
 	void Start () {
 	
@@ -56,8 +55,7 @@ void OnMouseDown()
 		if(transform.name == "bike 1" ||transform.name == "bike 2" || transform.name == "bike 3" || transform.name == "bike 4" ||transform.name == "bike 5" )
 		{
 			print("you touch bike");
-			levelname = loadatate.levelindex;
-			Application.LoadLevel(levelname);
+			Application.LoadLevel(loadatate.levelindex);
 		}
 		
 		
