@@ -13,7 +13,7 @@ public class bikeselection : MonoBehaviour {
 			mee = this;
 		}
 		
-		public void bikeMoveMent(int direction){
+		public void bikeMovement(int direction){
 			
 			print("bikeMovement::"+ direction);
 			// Direction 1 moves right toward 0 and direction 0 moves left toward -80, giving five

@@ -27,11 +27,11 @@ void OnMouseDown()
 		if(transform.name == "Right")
 		{
 		
-			bikeselection.mee.bikeMoveMent(0);
+			bikeselection.mee.bikeMovement(0);
 		}
 		if(transform.name == "Left")
 		{
-			bikeselection.mee.bikeMoveMent(1);
+			bikeselection.mee.bikeMovement(1);
 		}
 		
 		if(transform.name == "city")
