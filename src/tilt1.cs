@@ -18,8 +18,6 @@ public class tilt1: MonoBehaviour {
 	void Start () {
 		if(gameConfigs.mee!=null)
 		{
-			// Bike stats derive from the selected bike: bike 1 gives tilt 3 and speed 12, bike 5
-			// gives tilt 5 and speed 20.
 			gameConfigs.mee.runActions(gameConfigs.INGAME_page);
 		}
 		loadatate.Moneyindex = 0;
@@ -73,6 +71,8 @@ public class tilt1: MonoBehaviour {
 		}
 		// PlayerSelection.player is one-based; players must hold at least that many entries.
 		players[PlayerSelection.player-1].gameObject.SetActive(true);
+		// Bike stats derive from the selected bike: bike 1 gives tilt 3 and speed 12, bike 5
+		// gives tilt 5 and speed 20.
 		tilt = 3 + (PlayerSelection.player-1)*0.5f;
 		speed = tilt * 4;
 	}
