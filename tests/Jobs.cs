@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of shared/DESIGN.md §5, then the rules they rest on; each plays the example's
+// One test a job, then the rules they rest on; each plays the example's
 // scenes through its commands, as a player would.
 public class Jobs {
 	readonly StringWriter output = new StringWriter();
